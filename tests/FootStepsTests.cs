@@ -10,7 +10,7 @@ public class FootStepsTests {
 	Collision floor;
 	int plays;
 
-	void Walk (string tag, float speed) {
+	void Build (string tag, float speed) {
 		player.AddComponent<Rigidbody> ().velocity = new Vector3 (speed, 0f, 0f);
 		controller = player.AddComponent<RigidController> ();
 		audio = player.AddComponent<AudioSource> ();
@@ -37,7 +37,7 @@ public class FootStepsTests {
 
 	[Fact]
 	public void WalkingOnWoodPlaysQuietWoodStepsAtTheWalkRate () {
-		Walk ("Wood", 8f);
+		Build ("Wood", 8f);
 		Frame (0f);
 		Assert.Equal (1, plays);
 		Assert.StartsWith ("wood", audio.clip.name);
@@ -56,7 +56,7 @@ public class FootStepsTests {
 	[InlineData ("Wood", 10f, false, null, 0f)]
 	[InlineData ("Grass", 8f, false, null, 0f)]
 	public void StepFollowsGroundSpeedAndFloor (string tag, float speed, bool left, string surface, float volume) {
-		Walk (tag, speed);
+		Build (tag, speed);
 		if (left)
 			controller.OnCollisionExit (floor);
 		Frame (0f);
